@@ -50,6 +50,16 @@ namespace WindowsFormsApp1
             Assert.Equal(Color.Red, caricato.SelectionColor);
         }
 
+        [Fact]
+        public void CostruttoreXML_RicaricaIColoriARGB()
+        {
+            Color sfondo = Color.FromArgb(255, 18, 52, 86), colore = Color.FromArgb(128, 1, 2, 3);
+            Carattere caricato = new Carattere(new Carattere("x", new Font(FontFamily.GenericSansSerif, 12), TipologiaTesto.corpo, FontStyle.Regular, sfondo, colore).GetXML());
+
+            Assert.Equal(sfondo.ToArgb(), caricato.SelectionBackColor.ToArgb());
+            Assert.Equal(colore.ToArgb(), caricato.SelectionColor.ToArgb());
+        }
+
         [Theory]
         [InlineData(TipologiaTesto.corpo, 6)]
         [InlineData(TipologiaTesto.citazione, 6)]

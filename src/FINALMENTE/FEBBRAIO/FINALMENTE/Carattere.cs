@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace WindowsFormsApp1
@@ -37,7 +38,9 @@ namespace WindowsFormsApp1
             this.font = new Font(new FontFamily(xml.Element("fontFontFamily").Value), float.Parse((xml.Element("fontSize").Value)), (FontStyle)Enum.Parse(typeof(FontStyle), xml.Element("fontStyleUno").Value));
             this.tipo = (TipologiaTesto)Enum.Parse(typeof(TipologiaTesto), xml.Element("tipo").Value);
             SelectionBackColor = Color.FromName(xml.Element("selectionBackColor").Value);
+            if (!SelectionBackColor.IsKnownColor) { SelectionBackColor = Color.FromArgb(int.Parse(xml.Element("selectionBackColor").Value, NumberStyles.HexNumber)); }
             SelectionColor = Color.FromName(xml.Element("selectionColor").Value);
+            if (!SelectionColor.IsKnownColor) { SelectionColor = Color.FromArgb(int.Parse(xml.Element("selectionColor").Value, NumberStyles.HexNumber)); }
             fontStyle = (FontStyle)Enum.Parse(typeof(FontStyle), xml.Element("fontStyleDue").Value);
         }
 
