@@ -49,10 +49,8 @@ namespace WindowsFormsApp1
             XElement xml = new XElement("Carattere");
             string temp;
 
-            temp = selectionBackColor.ToString();
             xml.Add(new XElement("selectionBackColor", selectionBackColor.Name.ToString()));          //conversione valore, in str e in XElement
 
-            temp = selectionColor.ToString();
             xml.Add(new XElement("selectionColor", selectionColor.Name.ToString()));          //conversione valore, in str e in XElement
 
             temp = valore.ToString();
@@ -71,10 +69,8 @@ namespace WindowsFormsApp1
             temp = font.Style.ToString();
             xml.Add(new XElement("fontStyleUno", temp));      
 
-            temp = fontStyle.ToString();
             xml.Add(new XElement("fontStyleDue", fontStyle.ToString()));
 
-            temp = tipo.ToString();
             xml.Add(new XElement("tipo", tipo.ToString()));
 
             return xml;
