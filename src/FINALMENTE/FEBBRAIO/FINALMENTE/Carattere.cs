@@ -49,9 +49,9 @@ namespace WindowsFormsApp1
             XElement xml = new XElement("Carattere");
             string temp;
 
-            xml.Add(new XElement("selectionBackColor", selectionBackColor.Name.ToString()));          //conversione valore, in str e in XElement
+            xml.Add(new XElement("selectionBackColor", selectionBackColor.Name));          //conversione valore, in str e in XElement
 
-            xml.Add(new XElement("selectionColor", selectionColor.Name.ToString()));          //conversione valore, in str e in XElement
+            xml.Add(new XElement("selectionColor", selectionColor.Name));          //conversione valore, in str e in XElement
 
             temp = valore.ToString();
             if (temp == "\n")
@@ -60,14 +60,11 @@ namespace WindowsFormsApp1
             }
             xml.Add(new XElement("valore", temp));          //conversione valore, in str e in XElement
 
-            temp = font.FontFamily.Name;
-            xml.Add(new XElement("fontFontFamily", temp));        //conversione font, in str e in XElement
+            xml.Add(new XElement("fontFontFamily", font.FontFamily.Name));        //conversione font, in str e in XElement
 
-            temp = font.Size.ToString();
-            xml.Add(new XElement("fontSize", temp));        
+            xml.Add(new XElement("fontSize", font.Size.ToString()));
 
-            temp = font.Style.ToString();
-            xml.Add(new XElement("fontStyleUno", temp));      
+            xml.Add(new XElement("fontStyleUno", font.Style.ToString()));
 
             xml.Add(new XElement("fontStyleDue", fontStyle.ToString()));
 
