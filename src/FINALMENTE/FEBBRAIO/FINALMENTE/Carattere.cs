@@ -37,11 +37,16 @@ namespace WindowsFormsApp1
             else { this.valore = xml.Element("valore").Value; }
             this.font = new Font(new FontFamily(xml.Element("fontFontFamily").Value), float.Parse((xml.Element("fontSize").Value)), (FontStyle)Enum.Parse(typeof(FontStyle), xml.Element("fontStyleUno").Value));
             this.tipo = (TipologiaTesto)Enum.Parse(typeof(TipologiaTesto), xml.Element("tipo").Value);
-            SelectionBackColor = Color.FromName(xml.Element("selectionBackColor").Value);
-            if (!SelectionBackColor.IsKnownColor) { SelectionBackColor = Color.FromArgb(int.Parse(xml.Element("selectionBackColor").Value, NumberStyles.HexNumber)); }
-            SelectionColor = Color.FromName(xml.Element("selectionColor").Value);
-            if (!SelectionColor.IsKnownColor) { SelectionColor = Color.FromArgb(int.Parse(xml.Element("selectionColor").Value, NumberStyles.HexNumber)); }
+            SelectionBackColor = ColoreDaNome(xml.Element("selectionBackColor").Value);
+            SelectionColor = ColoreDaNome(xml.Element("selectionColor").Value);
             fontStyle = (FontStyle)Enum.Parse(typeof(FontStyle), xml.Element("fontStyleDue").Value);
+        }
+
+        private static Color ColoreDaNome(string nome)
+        {
+            Color colore = Color.FromName(nome);
+            if (!colore.IsKnownColor) { colore = Color.FromArgb(int.Parse(nome, NumberStyles.HexNumber)); }
+            return colore;
         }
 
         public XElement GetXML()
